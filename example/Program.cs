@@ -1,6 +1,6 @@
-// Plays the engine's part for the menu: sets what the scene would hold, calls Start, then runs
-// one frame (Update, then OnGUI) for each line read: "tap X Y" holds button 0 at X, Y in pixels
-// from the top-left, "esc" presses Escape, an empty line has no input.
+// Plays the engine's part for the menu: sets what the scene would hold, calls Awake and Start,
+// then runs one frame (Update, then OnGUI) for each line read: "tap X Y" holds button 0 at X, Y
+// in pixels from the top-left, "esc" presses Escape, an empty line has no input.
 using System;
 using UnityEngine;
 
@@ -11,6 +11,7 @@ var menu = new Menu {
 	mySkin = new GUISkin { customStyles = new[] { new GUIStyle() } },
 	buttonClick = new AudioClip { name = "buttonClick" },
 };
+menu.Awake();
 menu.Start();
 for (string line; (line = Console.ReadLine()) != null; ) {
 	var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);

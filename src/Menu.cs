@@ -30,7 +30,7 @@ public class Menu : MonoBehaviour
 	[System.NonSerialized]
 	public static AndroidJavaObject jObject;
 
-	public Menu()
+	public void Awake()
 	{
 		// Screen size is read once here. Buttons placed from SW and SH keep these values, while
 		// the background reads Screen each frame.
@@ -115,7 +115,7 @@ public class Menu : MonoBehaviour
 
 				Share.leadBoltWall();
 			}
-			else
+			else if(!Input.GetMouseButton(0))
 				istexTryMe = true;
 
 			if(PlayerPrefs.GetString("MusicOn")=="True")

@@ -13,12 +13,14 @@ public class MenuTests
 	{
 		PlayerPrefs.SetString("MusicOn", music);
 		PlayerPrefs.SetString("SoundOn", sound);
-		(Screen.width, Screen.height, Application.platform, Menu.isQuit) = (1280, 720, platform, false);
+		(Screen.width, Screen.height, Application.platform, Menu.isQuit) = (0, 0, platform, false);
 		menu = new Menu {
 			texMenu = new Texture2D { name = "texMenu" },
 			mySkin = new GUISkin { customStyles = new[] { new GUIStyle() } },
 			buttonClick = new AudioClip { name = "buttonClick" },
 		};
+		(Screen.width, Screen.height) = (1280, 720);
+		menu.Awake();
 		return Printed(menu.Start);
 	}
 
@@ -104,9 +106,14 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void TheTryMeTileOpensTheAppWall()
+	public void TheTryMeTileOpensTheAppWallOncePerPress()
 	{
 		Begin();
 		Assert.Equal(new[] { "PlayOneShot buttonClick 2", "Android leadBoltWall" }, Done(Frame(92, 92)));
+		var held = Frame(92, 92).Concat(Frame(92, 92)).ToArray();
+		Assert.Empty(Done(held));
+		Assert.DoesNotContain(held, l => l.StartsWith("DrawTexture texTryMe"));
+		Frame();
+		Assert.Contains("Android leadBoltWall", Frame(92, 92));
 	}
 }
